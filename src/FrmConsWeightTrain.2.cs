@@ -4,7 +4,6 @@ using Core.Mes.ClientFrameWork;
 using Infragistics.Win.UltraWinGrid.ExcelExport;
 using Core.Weldatia.SaleCommon;
 using Core.Weldatia.SaleCommon.SaleCommonOperation.Data;
-using Core.Weldatia.SaleBll;
 using CrystalDecisions.CrystalReports.Engine;
 
 namespace Core.Weldatia.Balance

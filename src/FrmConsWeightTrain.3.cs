@@ -5,7 +5,6 @@ using Core.Mes.ClientFrameWork;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win;
 using Core.Weldatia.SaleCommon.SaleCommonOperation.Data;
-using Core.Mes.ClientFrameWork.UserUltraControl;
 
 namespace Core.Weldatia.Balance
 {

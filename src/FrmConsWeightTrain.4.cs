@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using Core.Weldatia.SaleCommon;
 using Core.Mes.ClientFrameWork;
 using System.Data.SqlClient;
-using Core.Weldatia.SaleBll.Sell;
 using Infragistics.Win.UltraWinGrid;
 
 namespace Core.Weldatia.Balance

@@ -6,20 +6,16 @@ using Core.Mes.ClientFrameWork;
 
 using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win.UltraWinGrid;
-using Infragistics.Shared;
 using Infragistics.Win;
 using Infragistics.Win.Misc;
-using Infragistics.Win.UltraWinTabControl;
-using Infragistics.Win.UltraWinPrintPreviewDialog;
 using System.Threading;
-using Infragistics.Win.UltraWinCalcManager;
 using Infragistics.Win.UltraWinEditors;
 
 using Infragistics.Win.UltraWinGrid.ExcelExport;
 using Core.Weldatia.SaleCommon;
 
 using Core.Weldatia.SaleCommon.SaleCommonOperation.Data;
-using Core.Weldatia.SaleBll;
+using SaleCommonOperation = Core.Weldatia.SaleCommon.SaleCommonOperation;
 using CrystalDecisions.CrystalReports.Engine;
 using CrystalDecisions.Shared;
 namespace Core.Weldatia.Balance

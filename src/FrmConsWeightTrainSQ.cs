@@ -1370,7 +1370,10 @@ namespace Core.Weldatia.Balance
 		#endregion
 
 		#region "1.1:按时间打印预览"
-		private	void DoPrtAll()
+		/// <summary>
+		/// 汇总数据，打印（DoPrtAll）与导出（DoPrtTotal）共用；null when there is nothing to print.
+		/// </summary>
+		private DataSet GetPrtAllData()
 		{
 			// The same fixed WhereStr and date pair go to all five queries.
 			string WhereStr = " and 1=2";
@@ -1390,16 +1393,16 @@ namespace Core.Weldatia.Balance
 			if (Messages != "")
 			{
 				MessageBox.Show(Messages);
-				return;
+				return null;
 			}
 
 			if(ds.Tables.Count == 0)
-				return;
+				return null;
 
 			// With no main rows the method returns quietly, and none of the four extra queries
 			// run.
 			if(ds.Tables[0].Rows.Count == 0)
-				return;
+				return null;
 
 			StructBaseOperateResult sr = new StructBaseOperateResult();
 			sr.vDataSet = ds;
@@ -1431,50 +1434,77 @@ namespace Core.Weldatia.Balance
 								dateTimePicker2.Value.ToString("yyyyMMdd"),
 								WhereStr });
 
+			sr.vDataSet.DataSetName = "DsBalance_3";
+			sr.vDataSet.Tables[0].TableName = "dtMain";
+
+			//新建一个表，用来存放日期
+			System.Data.DataTable newTable = new System.Data.DataTable();
+			newTable.Columns.Add("BEGINDATE",typeof(System.DateTime));
+			newTable.Columns.Add("ENDDATE",typeof(System.DateTime));
+			// BEGINDATE keeps the picker's time of day. ENDDATE is passed as text in the
+			// current culture and converted back to DateTime by the column.
+			newTable.Rows.Add(new  object[]{dateTimePicker1.Value, dateTimePicker2.Value.ToString()});
+			sr.vDataSet.Tables.Add(newTable);
+
+			sr_zb.vDataSet.Tables[0].TableName = "dtAddzb";
+			sr_cx.vDataSet.Tables[0].TableName = "dtAddCX1";
+			sr_tq.vDataSet.Tables[0].TableName = "dtAddCX2";
+			sr_wh.vDataSet.Tables[0].TableName = "dtAddBC1";
+
+			// A DataTable can belong to only one DataSet, so each result is added as a copy.
+			// Order matters: index 0 is the main table, 1 is the date table, and 2 to 5 are
+			// these four, which the renames below rely on.
+			sr.vDataSet.Tables.Add(sr_zb.vDataSet.Tables[0].Copy());
+			sr.vDataSet.Tables.Add(sr_cx.vDataSet.Tables[0].Copy());
+			sr.vDataSet.Tables.Add(sr_tq.vDataSet.Tables[0].Copy());
+			sr.vDataSet.Tables.Add(sr_wh.vDataSet.Tables[0].Copy());
+
+			sr.vDataSet.AcceptChanges();
+
+			if(sr.vDataSet.Tables.Count > 1)
+				sr.vDataSet.Tables[1].TableName = "dtAddones";
+			sr.vDataSet.Tables[2].TableName = "dtAddzb";
+			sr.vDataSet.Tables[3].TableName = "dtAddCX1";
+			sr.vDataSet.Tables[4].TableName = "dtAddCX2";
+			sr.vDataSet.Tables[5].TableName = "dtAddBC1";
+			return sr.vDataSet;
+		}
+
+		private	void DoPrtAll()
+		{
 			try
 			{
-				CrystalDecisions.CrystalReports.Engine.ReportDocument crt = new CrystalDecisions.CrystalReports.Engine.ReportDocument();
+				DataSet ds = GetPrtAllData();
+				if (ds != null)
+				{
+					CrystalDecisions.CrystalReports.Engine.ReportDocument crt = new CrystalDecisions.CrystalReports.Engine.ReportDocument();
 
-				crt.FileName = "CrySaleBalance_4-1.rpt";
+					crt.FileName = "CrySaleBalance_4-1.rpt";
 
-				sr.vDataSet.DataSetName = "DsBalance_3";
-				sr.vDataSet.Tables[0].TableName = "dtMain";
+					crt.SetDataSource(ds);
+					crt.PrintOptions.PaperSize = CrystalDecisions.Shared.PaperSize.PaperA4;
+					crt.PrintToPrinter(1,true,0,0);
+				}
+			}
+			catch(Exception Err)
+			{
+				MessageBox.Show(Err.Message);
+			}
 
-				//新建一个表，用来存放日期
-				System.Data.DataTable newTable = new System.Data.DataTable();
-				newTable.Columns.Add("BEGINDATE",typeof(System.DateTime));
-				newTable.Columns.Add("ENDDATE",typeof(System.DateTime));
-				// BEGINDATE keeps the picker's time of day. ENDDATE is passed as text in the
-				// current culture and converted back to DateTime by the column.
-				newTable.Rows.Add(new  object[]{dateTimePicker1.Value, dateTimePicker2.Value.ToString()});
-				sr.vDataSet.Tables.Add(newTable);
+			this.Cursor = Cursors.Default;
+		}
 
-				sr_zb.vDataSet.Tables[0].TableName = "dtAddzb";
-				sr_cx.vDataSet.Tables[0].TableName = "dtAddCX1";
-				sr_tq.vDataSet.Tables[0].TableName = "dtAddCX2";
-				sr_wh.vDataSet.Tables[0].TableName = "dtAddBC1";
-
-				// A DataTable can belong to only one DataSet, so each result is added as a copy.
-				// Order matters: index 0 is the main table, 1 is the date table, and 2 to 5 are
-				// these four, which the renames below rely on.
-				sr.vDataSet.Tables.Add(sr_zb.vDataSet.Tables[0].Copy());
-				sr.vDataSet.Tables.Add(sr_cx.vDataSet.Tables[0].Copy());
-				sr.vDataSet.Tables.Add(sr_tq.vDataSet.Tables[0].Copy());
-				sr.vDataSet.Tables.Add(sr_wh.vDataSet.Tables[0].Copy());
-
-				sr.vDataSet.AcceptChanges();
-
-				if(sr.vDataSet.Tables.Count > 1)
-					sr.vDataSet.Tables[1].TableName = "dtAddones";
-				sr.vDataSet.Tables[2].TableName = "dtAddzb";
-				sr.vDataSet.Tables[3].TableName = "dtAddCX1";
-				sr.vDataSet.Tables[4].TableName = "dtAddCX2";
-				sr.vDataSet.Tables[5].TableName = "dtAddBC1";
-
-				crt.SetDataSource(sr.vDataSet);
-				crt.PrintOptions.PaperSize = CrystalDecisions.Shared.PaperSize.PaperA4;
-				crt.PrintToPrinter(1,true,0,0);
-
+		/// <summary>
+		/// 汇总数据导出Exc：与汇总数据打印相同的数据，每张表一页。
+		/// </summary>
+		private void DoPrtTotal()
+		{
+			string SaveFileName = "c:\\"+this.Text+System.DateTime.Today.ToString("yyMMdd")+".xls";
+			try
+			{
+				DataSet ds = GetPrtAllData();
+				if (ds != null && SaleCommon.CommonExportExcel(ref SaveFileName))
+					DataSetXls.Write(ds, SaveFileName);
 			}
 			catch(Exception Err)
 			{
@@ -1717,6 +1747,47 @@ namespace Core.Weldatia.Balance
 		{
 			DoEdit();
 
+		}
+
+		/// <summary>
+		/// 修改：保存当前行的票号、运费、服务费和护路费，再重新查询。
+		/// </summary>
+		private void DoEdit()
+		{
+			SaveConsWeight("0", null);
+		}
+
+		/// <summary>
+		/// 补票：当前行按补票日期保存。
+		/// </summary>
+		private void button2_Click(object sender, System.EventArgs e)
+		{
+			SaveConsWeight("1", dateTimePicker3.Value.Date);
+		}
+
+		/// <summary>
+		/// 当前行和编辑区写入 Table1 后保存到服务器；planDate 为 null 时取该行的计划日期。
+		/// </summary>
+		private void SaveConsWeight(string isPatch, object planDate)
+		{
+			Infragistics.Win.UltraWinGrid.UltraGridRow ugr = this.ultraGrid1.ActiveRow;
+			if (ugr == null)
+				return;
+			this.dataTable1.Clear();
+			this.dataTable1.Rows.Add(new object[]{eTrainsNo.Text.Trim(), ultraNumericEditor2.Value, ultraNumericEditor1.Value,
+				ugr.Cells["ASKPLANID"].Value, planDate ?? ugr.Cells["PLANDATE"].Value, isPatch, System.Environment.UserName, ultraNumericEditor3.Value});
+
+			string Messages = "";
+			Core.Mes.ClientFrameWork.ClientCommon._RemotingHelp.ExecuteMethod("Sale2q_3q_Server",
+				"Core.Weldatia.Sale2q_3q_Server.SqSaleOperate", 
+				"UpdateConsWeight", 
+				new object[]{this.dataSet1}, 
+				ref Messages);
+
+			if (Messages != "")
+				MessageBox.Show(Messages);
+			else
+				DoQuery();
 		}
 
 
