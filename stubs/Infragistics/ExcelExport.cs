@@ -1,7 +1,7 @@
 // Stand-in for the grid control library's Excel exporter (Infragistics.Win.UltraWinGrid.ExcelExport),
 // writing .xls through NPOI HSSF: a header row with the visible columns' captions in display order,
-// then one row per displayed grid row (the filter row's filter applies). Numbers become numeric cells;
-// everything else is written as the text the grid shows (value-list names, formatted dates).
+// then one row per displayed grid row (the filter row's filter applies). Numbers become numeric cells,
+// dates date cells; everything else is written as the text the grid shows (value-list names).
 using System;
 using System.ComponentModel;
 using System.Data;
@@ -21,6 +21,8 @@ namespace Infragistics.Win.UltraWinGrid.ExcelExport
             var columns = grid.ShownColumns;
             var workbook = new HSSFWorkbook();
             ISheet sheet = workbook.CreateSheet("Sheet1");
+            ICellStyle dateStyle = workbook.CreateCellStyle();
+            dateStyle.DataFormat = workbook.CreateDataFormat().GetFormat("yyyy-mm-dd");
 
             IRow header = sheet.CreateRow(0);
             for (int c = 0; c < columns.Count; c++)
@@ -39,6 +41,11 @@ namespace Infragistics.Win.UltraWinGrid.ExcelExport
                     ICell cell = row.CreateCell(c);
                     if (column.ValueList == null && IsNumber(value))
                         cell.SetCellValue(Convert.ToDouble(value));
+                    else if (value is DateTime)
+                    {
+                        cell.SetCellValue((DateTime)value);
+                        cell.CellStyle = dateStyle;
+                    }
                     else
                         cell.SetCellValue(UltraGrid.DisplayText(value, column));
                 }
