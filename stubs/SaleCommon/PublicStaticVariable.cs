@@ -14,8 +14,7 @@ namespace Core.Weldatia.SaleCommon
         /// <summary>The same rows as a value list: ID_ shown as NAME_.</summary>
         public ValueList ValueListDB { get; private set; }
 
-        /// <summary>Each call reads the rows anew, so refresh changes nothing here.</summary>
-        private PublicStaticVariable(string kind, bool refresh)
+        private PublicStaticVariable(string kind)
         {
             DataTableDB = DbManager.GetInstance().ReturnDataSetFromSqlStr(
                 "SELECT ID_, NAME_ FROM SCM_BASE_INFO WHERE TYPE_ = @p0 ORDER BY ID_", kind).Tables[0];
@@ -24,19 +23,20 @@ namespace Core.Weldatia.SaleCommon
                 ValueListDB.ValueListItems.Add(row["ID_"], row["NAME_"].ToString());
         }
 
+        /// <summary>Each call reads the rows anew, so refresh changes nothing here.</summary>
         public static PublicStaticVariable Static_PL_Sale(bool refresh)
         {
-            return new PublicStaticVariable("PL_SALE", refresh);
+            return new PublicStaticVariable("PL_SALE");
         }
 
         public static PublicStaticVariable Static_Loadpoint(bool refresh)
         {
-            return new PublicStaticVariable("LOADPOINT", refresh);
+            return new PublicStaticVariable("LOADPOINT");
         }
 
         public static PublicStaticVariable Static_SteelCategory(bool refresh)
         {
-            return new PublicStaticVariable("STEELCATEGORY", refresh);
+            return new PublicStaticVariable("STEELCATEGORY");
         }
     }
 }

@@ -82,12 +82,16 @@ namespace Balance.Tests
         }
 
         [Fact]
-        public void Query_HotRolledAnd4001LT1Lines()
+        public void Query_HotRolledAnd4001LT1Lines_ByPlanDateOrByChargeDate()
         {
             Assert.Equal(new[] { "D1" }, Query("4001RZ1", Data.Day1, Data.Day2));
             Assert.Equal("5012345", form.Grid().Rows[0].Cells["ASKPLAN_ID"].Value);
             Assert.Equal(new[] { "D5" }, Query("4001LT1", Data.Day1, Data.Day2));
             Assert.Equal(21.25m, form.Grid().Rows[0].Cells["ACADWEIGHT"].Value);
+
+            Core.Weldatia.SaleCommon.SaleCommonOperation.Data.DbManager.GetInstance().ExecuteSql("UPDATE SEL_REALCONSINFO_SQ SET PLANDATE = @p0", Data.Day2);
+            Assert.Empty(Query("4001RZ1", Data.Day1, Data.Day1, "1"));
+            Assert.Equal(new[] { "D1" }, Query("4001RZ1", Data.Day2, Data.Day2, "1"));
         }
 
         [Fact]
