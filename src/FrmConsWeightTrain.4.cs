@@ -180,6 +180,8 @@ namespace Core.Weldatia.Balance
         private void ultraGrid1_AfterRowActivate(object sender, EventArgs e)
         {
             UltraGridRow ultraGridRow = this.ultraGrid1.ActiveRow;
+            if (ultraGridRow.IsGroupByRow)
+                return;
             eTrainsNo.Text = GetNoNullStr(ultraGridRow.Cells["BILLNO"].Value);
             // This line runs outside the try block. A null ASKPLAN_ID cell, or a null ActiveRow,
             // throws here instead of being ignored.

@@ -94,7 +94,7 @@ namespace Core.Weldatia.Balance
         private void DoEdit()
         {
             UltraGridRow ultraGridRow = ultraGrid1.ActiveRow;
-            if (ultraGridRow == null)
+            if (ultraGridRow == null || ultraGridRow.IsGroupByRow)
                 return;
             DataTable table = NewConsWeightTable();
             table.Rows.Add(eTrainsNo.Text.Trim(), ultraNumericEditor2.Value, ultraNumericEditor1.Value,
@@ -247,6 +247,7 @@ namespace Core.Weldatia.Balance
                 crp.SetDataSource(GetPrtAllData());
                 crp.PrintOptions.PaperSize = CrystalDecisions.Shared.PaperSize.PaperA4;
                 crp.PrintToPrinter(1, true, 0, 0);
+                crp.Close();
             }
             catch (Exception ex)
             {

@@ -100,7 +100,7 @@ namespace Core.Weldatia.Balance
             }
             this.Cursor = Cursors.WaitCursor;
             StructBaseOperateResult vResult = clientOperate.Query_Result("Core.Weldatia.SaleServer.BalanceManager", "DsBalance_1", GetPrtStrWhere(), GetSqlWhere1(), GetPrtStrWhereSQ());
-            if (vResult.vFlag == false) return;
+            if (vResult.vFlag == false) { this.Cursor = Cursors.Default; return; }
             try
             {
                 ReportDocument crp = new ReportDocument();
@@ -127,6 +127,7 @@ namespace Core.Weldatia.Balance
                 crp.SetDataSource(vResult.vDataSet);
                 crp.PrintOptions.PaperSize = PaperSize.PaperA4;
                 crp.PrintToPrinter(1, true, 0, 0);
+                crp.Close();
 
             }
             catch (Exception ex)
@@ -145,7 +146,7 @@ namespace Core.Weldatia.Balance
             }
             this.Cursor = Cursors.WaitCursor;
             StructBaseOperateResult vResult = clientOperate.Query_Result("Core.Weldatia.SaleServer.BalanceManager", "DsBalance_0001", GetPrtStrWhere(), GetSqlWhere1(), GetPrtStrWhereSQ());
-            if (vResult.vFlag == false) return;
+            if (vResult.vFlag == false) { this.Cursor = Cursors.Default; return; }
             try
             {
                 ReportDocument crp = new ReportDocument();
@@ -173,6 +174,7 @@ namespace Core.Weldatia.Balance
                 crp.SetDataSource(vResult.vDataSet);
                 crp.PrintOptions.PaperSize = PaperSize.PaperA4;
                 crp.PrintToPrinter(1, true, 0, 0);
+                crp.Close();
 
             }
             catch (Exception ex)
@@ -498,7 +500,7 @@ FROM SEL_REALCONSINFO A , SEL_ASKVEHICLEPLANINFL B WHERE A.ASKPLAN_ID=B.ASKPLAN_
  UNION ALL
  SELECT (SELECT CUST_NM 
 FROM TBZ00_CUSTOMER WHERE CUST_CD = a.CUST_CD) BUYERCODE,count(1)CON, SUM(nvl(b.servicecharge,0)+nvl(b.transcharge,0)+nvl(b.roadcharge,0)) TRANSCHARGE,
-SUM(b.TRANSCHARGE+b.ROADCHARGE) TRANSMONEY, SUM(b.SERVICECHARGE) SERVICECHARGE 
+SUM(nvl(b.TRANSCHARGE,0)+nvl(b.ROADCHARGE,0)) TRANSMONEY, SUM(b.SERVICECHARGE) SERVICECHARGE 
 FROM SEL_REALCONSINFO_SQ b ,tbj01_dliv_dir a WHERE b.ASKPLAN_ID=a.DLIV_DIRNO 
  AND a.dliv_tp = 'T' 
  AND a.DLIV_PROG_CD = '03'
@@ -519,7 +521,7 @@ FROM SEL_REALCONSINFO_SQ b ,tbj01_dliv_dir a WHERE b.ASKPLAN_ID=a.DLIV_DIRNO
             this.Cursor = Cursors.WaitCursor;
             StructBaseOperateResult vResult = clientOperate.Query_Result("Core.Weldatia.SaleServer.BalanceManager", "DsBalance_Sum", GetPritWhere(), GetSqlWhere1(), GetPrtStrWhereSQ());
             vResult.vDataSet = DsBalance_Sum(GetPritWhere(), GetSqlWhere1(), GetPrtStrWhereSQ());
-            if (vResult.vFlag == false) return;
+            if (vResult.vFlag == false) { this.Cursor = Cursors.Default; return; }
             try
             {
                 ReportDocument crp = new ReportDocument();
@@ -537,6 +539,7 @@ FROM SEL_REALCONSINFO_SQ b ,tbj01_dliv_dir a WHERE b.ASKPLAN_ID=a.DLIV_DIRNO
                 crp.SetDataSource(vResult.vDataSet);
                 crp.PrintOptions.PaperSize = PaperSize.PaperA4;
                 crp.PrintToPrinter(1, true, 0, 0);
+                crp.Close();
 
             }
             catch (Exception ex)

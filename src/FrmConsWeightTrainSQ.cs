@@ -1197,6 +1197,7 @@ namespace Core.Weldatia.Balance
 				// is empty.
 				if (Messages != "")
 				{
+					this.Cursor = Cursors.Default;
 					MessageBox.Show(Messages);
 				}
 				else
@@ -1232,6 +1233,7 @@ namespace Core.Weldatia.Balance
 						crt.SetDataSource(ds);
 						crt.PrintOptions.PaperSize = CrystalDecisions.Shared.PaperSize.PaperA4;
 						crt.PrintToPrinter(1,true,0,0);
+						crt.Close();
 					}
 					catch(Exception Err)
 					{
@@ -1265,6 +1267,7 @@ namespace Core.Weldatia.Balance
 
                 if (Messages != "")
                 {
+                    this.Cursor = Cursors.Default;
                     MessageBox.Show(Messages);
                 }
                 else
@@ -1306,6 +1309,7 @@ namespace Core.Weldatia.Balance
                         crt.SetDataSource(ds);
                         crt.PrintOptions.PaperSize = CrystalDecisions.Shared.PaperSize.PaperA4;
                         crt.PrintToPrinter(1, true, 0, 0);
+                        crt.Close();
                     }
                     catch (Exception Err)
                     {
@@ -1331,6 +1335,7 @@ namespace Core.Weldatia.Balance
 
 			if (Messages != "")
 			{
+				this.Cursor = Cursors.Default;
 				MessageBox.Show(Messages);
 			}
 			else
@@ -1358,6 +1363,7 @@ namespace Core.Weldatia.Balance
 					crt.SetDataSource(ds);
 					crt.PrintOptions.PaperSize = CrystalDecisions.Shared.PaperSize.PaperA4;
 					crt.PrintToPrinter(1,true,0,0);
+					crt.Close();
 				}
 				catch(Exception Err)
 				{
@@ -1376,7 +1382,7 @@ namespace Core.Weldatia.Balance
 		private DataSet GetPrtAllData()
 		{
 			// The same fixed WhereStr and date pair go to all five queries.
-			string WhereStr = " and 1=2";
+			string WhereStr = "";
 
 			string Messages = "";
 
@@ -1484,6 +1490,7 @@ namespace Core.Weldatia.Balance
 					crt.SetDataSource(ds);
 					crt.PrintOptions.PaperSize = CrystalDecisions.Shared.PaperSize.PaperA4;
 					crt.PrintToPrinter(1,true,0,0);
+					crt.Close();
 				}
 			}
 			catch(Exception Err)
@@ -1710,6 +1717,8 @@ namespace Core.Weldatia.Balance
 		private void ultraGrid1_AfterRowActivate(object sender, System.EventArgs e)
 		{
 			Infragistics.Win.UltraWinGrid.UltraGridRow ugr = this.ultraGrid1.ActiveRow;
+			if(ugr.IsGroupByRow)
+				return;
 
 			eTrainsNo.Text = GetNoNullStr(ugr.Cells["BILLNO"].Value);
 
@@ -1771,7 +1780,7 @@ namespace Core.Weldatia.Balance
 		private void SaveConsWeight(string isPatch, object planDate)
 		{
 			Infragistics.Win.UltraWinGrid.UltraGridRow ugr = this.ultraGrid1.ActiveRow;
-			if (ugr == null)
+			if (ugr == null || ugr.IsGroupByRow)
 				return;
 			this.dataTable1.Clear();
 			this.dataTable1.Rows.Add(new object[]{eTrainsNo.Text.Trim(), ultraNumericEditor2.Value, ultraNumericEditor1.Value,

@@ -38,5 +38,11 @@ namespace CrystalDecisions.CrystalReports.Engine
             string name = Path.GetFileNameWithoutExtension(FileName.Replace('\\', '/'));
             dataSource.WriteXml(name + ".xml", XmlWriteMode.WriteSchema);
         }
+
+        /// <summary>Releases the bound data set once the report is done.</summary>
+        public void Close()
+        {
+            dataSource = null;
+        }
     }
 }

@@ -324,6 +324,8 @@ namespace Infragistics.Win.UltraWinGrid
         internal DataRow DataRow { get; private set; }
 
         public CellsCollection Cells { get { return cells; } }
+        /// <summary>The stand-in groups no rows, so every row is a data row.</summary>
+        public bool IsGroupByRow { get { return false; } }
         /// <summary>The row's position among the displayed rows (-1 once it is no longer shown).</summary>
         public int Index { get { return Grid.ShownRows.IndexOf(this); } }
     }

@@ -240,7 +240,7 @@ namespace Infragistics.Win.UltraWinToolbars
                 if (toolbar.DockedPosition != dockedPosition) continue;
                 foreach (var tool in toolbar.Tools)
                 {
-                    var button = new Button { Name = tool.Key, Height = 22, FlatStyle = FlatStyle.Flat, UseMnemonic = true };
+                    var button = new Button { Name = tool.Key, Height = 26, FlatStyle = FlatStyle.Flat, UseMnemonic = true };
                     button.FlatAppearance.BorderSize = 0;
                     button.Margin = new Padding(tool.InstanceProps.IsFirstInGroup && buttons.Count > 0 ? 4 : 0, 0, 0, 0);
                     ToolBase clicked = tool;

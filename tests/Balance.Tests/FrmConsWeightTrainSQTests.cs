@@ -100,11 +100,13 @@ namespace Balance.Tests
         }
 
         [Fact]
-        public void SummaryPrintAndExport_CarryTheHotRolledSumsAndTheOtherLinesZeros()
+        public void SummaryPrintAndExport_CarryEachLinesSums()
         {
+            Data.OldPlan("Z1", "4001ZB1", "0", Data.Day1, "4512345", "B1");
+            Data.Charge("SEL_REALCONSINFO", "Z1", "BZ1", 800m, 300m, 24m, Data.Day1);
             DataSet report = Report("prtAll", "CrySaleBalance_4-1");
             Assert.Equal(900m, report.Tables["dtMain"].Rows[0]["RZ1"]);
-            Assert.Equal(0m, report.Tables["dtAddzb"].Rows[0]["ZB1"]);
+            Assert.Equal(800m, report.Tables["dtAddzb"].Rows[0]["ZB1"]);
 
             string path = Path.GetFullPath("summary-sq.xls");
             File.Delete(path);

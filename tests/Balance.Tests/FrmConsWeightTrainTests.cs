@@ -75,10 +75,15 @@ namespace Balance.Tests
         [Fact]
         public void Query_OldLine_ByPlanDateOrByChargeDate()
         {
+            // A second coil of P1's wagon from the KCZ store, whose serial is neither H nor Z.
+            Core.Weldatia.SaleCommon.SaleCommonOperation.Data.DbManager.GetInstance().ExecuteSql(@"INSERT INTO KCZ_TURNOFFSENDLIST (TRAINWAGON,
+ PLANVEHICLEID, PICKSTORAGETIME, ADDWEIGHT, ISVALID, VEHICLETYPE, SERIALNUMBER) VALUES ('4512345', 'P1', @p0, 10, '2', '101101', 'C1')", Data.Day1);
             Assert.Equal(new[] { "P1" }, Query("4001HB1", Data.Day1, Data.Day1));
+            Assert.Equal(70.5m, form.Grid().Rows[0].Cells["ACADWEIGHT"].Value);
             Assert.Empty(Query("4001HB1", Data.Day1, Data.Day1, "1"));
             Assert.Equal(new[] { "P1" }, Query("4001HB1", Data.Day2, Data.Day2, "1"));
             Assert.Equal(1000m, form.Grid().Rows[0].Cells["TRANSCHARGE"].Value);
+            Assert.Equal(70.5m, form.Grid().Rows[0].Cells["ACADWEIGHT"].Value);
         }
 
         [Fact]
@@ -217,6 +222,7 @@ namespace Balance.Tests
         public void ContractUnitReports_OfAllLines()
         {
             Data.Charge("SEL_REALCONSINFO", "P3", "BL3", 800m, 300m, 24m, Data.Day1);
+            Core.Weldatia.SaleCommon.SaleCommonOperation.Data.DbManager.GetInstance().ExecuteSql("UPDATE SEL_REALCONSINFO_SQ SET ROADCHARGE = NULL");
             form.Get<CheckBox>("checkBox7").Checked = false;
             form.Get<DateTimePicker>("dateTimePicker1").Value = Data.Day1;
             form.Get<DateTimePicker>("dateTimePicker2").Value = Data.Day2;
@@ -224,7 +230,7 @@ namespace Balance.Tests
 
             DataTable sums = Report("PRTMONT", "TransitHC_1").Tables["date"];
             DataRow first = sums.Rows.Cast<DataRow>().Single(r => r["BUYERCODE"].Equals("甲公司"));
-            Assert.Equal(new object[] { 2m, 2553.4m }, new[] { first["CON"], first["TRANSCHARGE"] });
+            Assert.Equal(new object[] { 2m, 2529m, 1924m }, new[] { first["CON"], first["TRANSCHARGE"], first["TRANSMONEY"] });
             Assert.Equal(2, sums.Rows.Count);
         }
 
