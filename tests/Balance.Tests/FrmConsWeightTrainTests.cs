@@ -6,6 +6,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Core.Mes.ClientFrameWork;
+using Core.Weldatia.SaleCommon.SaleCommonOperation.Data;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinGrid;
 using NPOI.HSSF.UserModel;
@@ -76,7 +77,7 @@ namespace Balance.Tests
         public void Query_OldLine_ByPlanDateOrByChargeDate()
         {
             // A second coil of P1's wagon from the KCZ store, whose serial is neither H nor Z.
-            Core.Weldatia.SaleCommon.SaleCommonOperation.Data.DbManager.GetInstance().ExecuteSql(@"INSERT INTO KCZ_TURNOFFSENDLIST (TRAINWAGON,
+            DbManager.GetInstance().ExecuteSql(@"INSERT INTO KCZ_TURNOFFSENDLIST (TRAINWAGON,
  PLANVEHICLEID, PICKSTORAGETIME, ADDWEIGHT, ISVALID, VEHICLETYPE, SERIALNUMBER) VALUES ('4512345', 'P1', @p0, 10, '2', '101101', 'C1')", Data.Day1);
             Assert.Equal(new[] { "P1" }, Query("4001HB1", Data.Day1, Data.Day1));
             Assert.Equal(70.5m, form.Grid().Rows[0].Cells["ACADWEIGHT"].Value);
@@ -94,7 +95,7 @@ namespace Balance.Tests
             Assert.Equal(new[] { "D5" }, Query("4001LT1", Data.Day1, Data.Day2));
             Assert.Equal(21.25m, form.Grid().Rows[0].Cells["ACADWEIGHT"].Value);
 
-            Core.Weldatia.SaleCommon.SaleCommonOperation.Data.DbManager.GetInstance().ExecuteSql("UPDATE SEL_REALCONSINFO_SQ SET PLANDATE = @p0", Data.Day2);
+            DbManager.GetInstance().ExecuteSql("UPDATE SEL_REALCONSINFO_SQ SET PLANDATE = @p0", Data.Day2);
             Assert.Empty(Query("4001RZ1", Data.Day1, Data.Day1, "1"));
             Assert.Equal(new[] { "D1" }, Query("4001RZ1", Data.Day2, Data.Day2, "1"));
         }
@@ -222,7 +223,7 @@ namespace Balance.Tests
         public void ContractUnitReports_OfAllLines()
         {
             Data.Charge("SEL_REALCONSINFO", "P3", "BL3", 800m, 300m, 24m, Data.Day1);
-            Core.Weldatia.SaleCommon.SaleCommonOperation.Data.DbManager.GetInstance().ExecuteSql("UPDATE SEL_REALCONSINFO_SQ SET ROADCHARGE = NULL");
+            DbManager.GetInstance().ExecuteSql("UPDATE SEL_REALCONSINFO_SQ SET ROADCHARGE = NULL");
             form.Get<CheckBox>("checkBox7").Checked = false;
             form.Get<DateTimePicker>("dateTimePicker1").Value = Data.Day1;
             form.Get<DateTimePicker>("dateTimePicker2").Value = Data.Day2;
