@@ -664,21 +664,11 @@ TO_DATE(SUBSTR(SHIP_DIR_DTIME,0,8),'YYYY-MM-DD')END ) pickstoragetime,'' REMARK
                         @"select  case when b.GET_ON_PCD='100010' then '热轧厂' else '冷轧厂' END loadposition,'' category, c.coun,c.TRAINWAGON askplan_id, b.Dliv_Dirno askplan_id1,    C.pickstoragetime CONSDATE,a.BILLNO, a.SERVICECHARGE,a.TRANSCHARGE,a.RoadCharge, nvl(a.servicecharge, 0) + nvl(a.transcharge, 0) +   nvl(a.roadcharge, 0) allcharge, c.ACADWEIGHT,(select nvl(ZDHB_JZ,0)  FROM GY_T_MAT_FORECAST@link_tqmes WHERE  FORECAST_NO=b.Dliv_Dirno)REALWEIGHT,B.TRAIN_DLIVNO VEHICLEPLANNO,SUBSTR(B.ORDERNO,1,LENGTH(ORDERNO)-3) pactno,   b.Dliv_Dirno askplanid, invoiceno, (select CUST_NM FROM TBZ00_CUSTOMER WHERE CUST_CD = B.CUST_CD) BUYERCODE, F_GET_SHDW(B.ORDERNO,'2')REINCEPTCORP,  (SELECT CUST_NM FROM TBZ00_CUSTOMER WHERE CUST_CD = B.ORD_CUST_CD)  INCEPTCORPCODE,  (SELECT TBZ00_COMMCD.SM_CFNM  FROM TBZ00_COMMCD   WHERE TBZ00_COMMCD.SM_CD = B.DEST_PCD AND TBZ00_COMMCD.LG_CD = 'A01009') stationcode,(SELECT  SM_CFNM FROM TBZ00_COMMCD WHERE LG_CD = 'A01009'  AND SM_CD=B.ARRIVAL_CD)SHUIYUN,  TO_DATE(B.DLIV_DIR_DATE,'YYYY-MM-DD') plandate, A.BPRQ PLANDATE1, ''  traintype, a.ispatch,C.REMARK   from SEL_REALCONSINFO_SQ a, TBJ01_DLIV_DIR  b, (select TRANS_CAR_NO TRAINWAGON, DLIV_DIRNO PLANVEHICLEID,max(SHIP_DIR_DTIME)  CONSDATE,  sum(act_wgt) ACADWEIGHT, count(1) coun, max(CASE WHEN LENGTH(SHIP_DIR_DTIME)<8 THEN NULL ELSE TO_DATE(SUBSTR(SHIP_DIR_DTIME,0,8),'YYYY-MM-DD')END ) pickstoragetime, '' REMARK   from C_TBL02_COIL_COMM   where 1=1   group by TRANS_CAR_NO, DLIV_DIRNO) c  where b.Dliv_Dirno = a.askplan_id(+)    and c.PLANVEHICLEID(+) = b.Dliv_Dirno   and b.dliv_tp='T' AND B.PROD_LINE='C'    and b.dliv_prog_cd = '03'   {0} ", strWhere2);
                     break;
                 case "4001LT1":
-
-                    #region
-
-
                     strSql1 = GetTbcCoilCommConWgtSql(strWhere2);
-
                     break;
-                      #endregion
-
             }
             pbStatus.Invoke(new UpdateUIControl(this.UpdateProcessBar), pbState[0]);
-            DataSet inputDs = DbManager.GetInstance().ReturnDataSetFromSqlStr(strSql1);
-
-
-            return inputDs;
+            return DbManager.GetInstance().ReturnDataSetFromSqlStr(strSql1);
         }
     }
 }

@@ -110,8 +110,7 @@ namespace Core.Weldatia.Balance
                 DataTable dtdate = new DataTable();
                 dtdate.Columns.Add("PLANDATE", typeof(DateTime));
                 dtdate.Columns.Add("PL");
-                string plstr = "";
-                plstr = comboBox2.Text.Trim();
+                string plstr = comboBox2.Text.Trim();
                 if (checkBox6.Checked)
                 {
                     if (comboBox1.SelectedIndex == 1)
@@ -157,8 +156,7 @@ namespace Core.Weldatia.Balance
                 DataTable dtdate = new DataTable();
                 dtdate.Columns.Add("PLANDATE", typeof(DateTime));
                 dtdate.Columns.Add("PL");
-                string plstr = "";
-                plstr = comboBox2.Text.Trim();
+                string plstr = comboBox2.Text.Trim();
                 if (checkBox6.Checked)
                 {
                     if (comboBox1.SelectedIndex == 1)
@@ -256,8 +254,7 @@ b.askplan_id = a.askplan_id(+)
  and b.AFFIRMSTATUS = '1'
  and b.pl = '4001HB1' ", strBegin, strEnd, vFlag);
 
-            DataSet dsResult = SaleCommonOperation.Data.DbManager.GetInstance().ReturnDataSetFromSqlStr(strSql);
-            return dsResult;
+            return SaleCommonOperation.Data.DbManager.GetInstance().ReturnDataSetFromSqlStr(strSql);
         }
         /// <summary>
         /// 汇总日期区间内的运费、过路费和服务费
@@ -289,8 +286,7 @@ b.askplan_id = a.askplan_id(+)
 
 
 
-            DataSet dsResult = SaleCommonOperation.Data.DbManager.GetInstance().ReturnDataSetFromSqlStr(strSql);
-            return dsResult;
+            return SaleCommonOperation.Data.DbManager.GetInstance().ReturnDataSetFromSqlStr(strSql);
         }
         /// <summary>
         /// 汇总日期区间内的运费、过路费和服务费
@@ -322,8 +318,7 @@ b.askplan_id = a.askplan_id(+)
 
 
 
-            DataSet dsResult = SaleCommonOperation.Data.DbManager.GetInstance().ReturnDataSetFromSqlStr(strSql);
-            return dsResult;
+            return SaleCommonOperation.Data.DbManager.GetInstance().ReturnDataSetFromSqlStr(strSql);
         }
         /// <summary>
         /// 汇总日期区间内的运费、过路费和服务费
@@ -355,8 +350,7 @@ b.askplan_id = a.askplan_id(+)
 
 
 
-            DataSet dsResult = SaleCommonOperation.Data.DbManager.GetInstance().ReturnDataSetFromSqlStr(strSql);
-            return dsResult;
+            return SaleCommonOperation.Data.DbManager.GetInstance().ReturnDataSetFromSqlStr(strSql);
         }
 
         /// <summary>
@@ -389,8 +383,7 @@ b.askplan_id = a.askplan_id(+)
 
 
 
-            DataSet dsResult = SaleCommonOperation.Data.DbManager.GetInstance().ReturnDataSetFromSqlStr(strSql);
-            return dsResult;
+            return SaleCommonOperation.Data.DbManager.GetInstance().ReturnDataSetFromSqlStr(strSql);
         }
         /// <summary>
         /// 汇总日期区间内的运费、过路费和服务费
@@ -419,8 +412,7 @@ b.dliv_dirno = a.askplan_id(+)
  and b.dliv_prog_cd = '03'
 and b.PROD_LINE='H' ", strBegin, strEnd);
 
-            DataSet dsResult = SaleCommonOperation.Data.DbManager.GetInstance().ReturnDataSetFromSqlStr(strSql);
-            return dsResult;
+            return SaleCommonOperation.Data.DbManager.GetInstance().ReturnDataSetFromSqlStr(strSql);
         }
         /// <summary>
         /// 汇总日期区间内的运费、过路费和服务费
@@ -449,8 +441,7 @@ b.dliv_dirno = a.askplan_id(+)
  and b.dliv_prog_cd = '03'
 and b.PROD_LINE in('L','C') ", strBegin, strEnd);
 
-            DataSet dsResult = SaleCommonOperation.Data.DbManager.GetInstance().ReturnDataSetFromSqlStr(strSql);
-            return dsResult;
+            return SaleCommonOperation.Data.DbManager.GetInstance().ReturnDataSetFromSqlStr(strSql);
         }
 
         /// <summary>
@@ -511,8 +502,7 @@ FROM SEL_REALCONSINFO_SQ b ,tbj01_dliv_dir a WHERE b.ASKPLAN_ID=a.DLIV_DIRNO
             }
             
 
-            DataSet dsResult = SaleCommonOperation.Data.DbManager.GetInstance().ReturnDataSetFromSqlStr(strSql);
-            return dsResult;
+            return SaleCommonOperation.Data.DbManager.GetInstance().ReturnDataSetFromSqlStr(strSql);
         }
         #endregion
 

@@ -1288,8 +1288,7 @@ namespace Core.Weldatia.Balance
                         System.Data.DataTable newTable = new System.Data.DataTable();
                         newTable.Columns.Add("PLANDATE", typeof(System.DateTime));
                         newTable.Columns.Add("PL");
-                        string str = "";
-                        str = comboBox2.Text.Trim();
+                        string str = comboBox2.Text.Trim();
                         // Index 1 of comboBox1 is 外贸, and only then is the export-department
                         // suffix added to the line name.
                         if (checkBox6.Checked && comboBox1.SelectedIndex == 1)
