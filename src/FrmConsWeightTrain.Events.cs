@@ -86,25 +86,25 @@ namespace Core.Weldatia.Balance
             if (Key.Split('@').Length > 1)
             {
                 string[] FormVariable = Key.Split('@');
-                bool flag = false;
+                bool hasFormType = false;
                 // Key is split on '@'. When the last segment is 36 characters long it is treated
                 // as an extra trailing token, so up to three segments are allowed instead of two;
                 // with more, the form-type switch is skipped and every control stays visible.
                 if (FormVariable[FormVariable.Length - 1].Length == 36)
                 {
                     if (FormVariable.Length < 4)
-                        flag = true;
+                        hasFormType = true;
                     else
-                        flag = false;
+                        hasFormType = false;
                 }
                 else
                 {
                     if (FormVariable.Length < 3)
-                        flag = true;
+                        hasFormType = true;
                     else
-                        flag = false;
+                        hasFormType = false;
                 }
-                if (flag)
+                if (hasFormType)
                 {
                     // The form type is always the second '@' segment. With "8", the filter group
                     // box and the edit tool are hidden; "1" and any other value leave the layout

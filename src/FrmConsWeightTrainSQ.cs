@@ -1623,18 +1623,18 @@ namespace Core.Weldatia.Balance
 			if(Key.Split('@').Length > 1)
 			{
 				inistr=Key.Split('@');
-				bool aa = false;
+				bool hasFormType = false;
 				if(inistr[inistr.Length-1].Length==36)
 				{
 					if(inistr.Length < 4)
-						aa = true;
+						hasFormType = true;
 				}
 				else
 				{
 					if(inistr.Length < 3)
-						aa = true;
+						hasFormType = true;
 				}
-				if(aa == true)
+				if(hasFormType == true)
 				{
 					_FormType=Key.Split('@')[1];	
 					switch ( _FormType )
